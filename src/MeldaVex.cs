@@ -1,4 +1,3 @@
-using DynamicMusic;
 using HarmonyLib;
 using System;
 using System.Reflection;
